@@ -6,10 +6,10 @@ namespace tsbDecideDtlT.Interface.AutoMapperProfile
 {
     public class tsbDecideDtlProfile : Profile
     {
-        protected override void Configure()
+        public tsbDecideDtlProfile()
         {
-            Mapper.CreateMap<tsbDecideDtl, tsbDecideDtlDTO>();
-            Mapper.CreateMap<tsbDecideDtlDTO, tsbDecideDtl>();
+            CreateMap<tsbDecideDtl, tsbDecideDtlDTO>();
+            CreateMap<tsbDecideDtlDTO, tsbDecideDtl>();
         }
     }
 }

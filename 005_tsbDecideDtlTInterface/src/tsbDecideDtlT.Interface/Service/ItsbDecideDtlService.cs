@@ -1,5 +1,4 @@
 using System.Linq.Expressions;
-using Core.Service;
 using tsbDecideDtlT.Domain;
 using tsbDecideDtlT.Domain.DTOs;
 

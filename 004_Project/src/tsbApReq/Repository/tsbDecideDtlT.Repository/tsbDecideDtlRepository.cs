@@ -1,15 +1,15 @@
 using System;
 using Core.Repository;
 using Core.Interface;
-using Core.Exceptions;
 using Core.ExtensionMethods;
 using MyLibrary;
 using tsbDecideDtlT.Domain;
 using tsbDecideDtlT.Interface;
+using tsbDecideDtlT.Interface.Repository;
 
 namespace tsbDecideDtlT.Repository
 {
-	public class tsbDecideDtlRepository : GenericADORepository<tsbDecideDtl>, IDisposable
+	public class tsbDecideDtlRepository : GenericADORepository<tsbDecideDtl>, ItsbDecideDtlRepository, IDisposable
 	{
 
 		#region Constructors

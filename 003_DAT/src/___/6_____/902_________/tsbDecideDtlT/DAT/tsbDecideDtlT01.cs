@@ -3,7 +3,6 @@ using System;
 using System.Data;
 using System.Data.SqlClient;
 using MyLibrary;
-using System.Windows.Forms;
 using System.Net.Sockets;
 
 

@@ -1,0 +1,9 @@
+using Core.Interface;
+using tsbDecideDtlT.Domain;
+
+namespace tsbDecideDtlT.Interface.Repository
+{
+    public interface ItsbDecideDtlRepository : IRepository<tsbDecideDtl>
+    {
+    }
+}
