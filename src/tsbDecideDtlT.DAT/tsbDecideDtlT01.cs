@@ -98,9 +98,7 @@ A.tsbDecideSeq = @tsbDecideSeq";
             };
 
             //取得 明細檔一筆
-            DataTable SelectDataTable = DataBaseExt.SelectQueryData(selectSql, parms);
-
-            return SelectDataTable; 
+            return DataBaseExt.SelectQueryData(selectSql, parms);
 
         }
 
@@ -157,9 +155,7 @@ A.tsbDecideSeq = @tsbDecideSeq";
             };
 
             //取得 明細檔一筆
-            DataTable SelectDataTable = DataBaseExt.SelectQueryData(selectSql, parms);
-
-            return SelectDataTable;
+            return DataBaseExt.SelectQueryData(selectSql, parms);
 
         }
 
@@ -169,7 +165,7 @@ A.tsbDecideSeq = @tsbDecideSeq";
            int tmptsbDecideNo, int tmptsbDecideSeq)
         {
 
-            String selectSql = @"
+            String updateSql = @"
 UPDATE tsbDecideDtl 
 SET  tsbMoney=@tsbMoney		
 FROM
@@ -192,7 +188,7 @@ A.tsbDecideSeq = @tsbDecideSeq";
             new SqlParameter("@tsbMoney", tmptsbMoney)
             };
 
-            DataTable SelectDataTable = DataBaseExt.SelectQueryData(selectSql, parms);
+            DataBaseExt.SelectQueryData(updateSql, parms);
 
         }
 
@@ -201,7 +197,7 @@ A.tsbDecideSeq = @tsbDecideSeq";
         public void Update_tsbMoneyByDtl(int tmptsbYear, int tmptsbApplyNo,int tmptsbDecideNo)
         {
 
-            String selectSql = @"
+            String updateSql = @"
 UPDATE
  tsbDecide 
 SET 
@@ -231,7 +227,7 @@ WHERE tsbYear=@tsbYear
             new SqlParameter("@tsbDecideNo", tmptsbDecideNo)
             };
 
-            DataTable SelectDataTable = DataBaseExt.SelectQueryData(selectSql, parms);
+            DataBaseExt.SelectQueryData(updateSql, parms);
 
         }
 
