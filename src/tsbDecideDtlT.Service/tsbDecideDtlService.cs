@@ -33,7 +33,6 @@ namespace tsbDecideDtlT.Service
         {
             using (TransactionScope scope = new TransactionScope())
             {
-                Transaction nowTran = Transaction.Current;
                 int nResult = 0;
 
                 try
